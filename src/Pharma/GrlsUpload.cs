@@ -9,14 +9,12 @@ using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Logging;
 using UMAScriptParse.Models.Request;
 using UMAScriptParse.Models.Response.UMUFD;
-using UMKBRequests.Models.API.Codes;
 using SMCommonUtils.FileParsers.Table.Formats;
 using System.Text;
 using SELVALOR.Application.DataUpload.Pharma.Models.Nsi;
 using System.IO.Compression;
 using System.Text.Json;
 using SELVALOR.Application.DataUpload.Genome.Methods.FileServices;
-using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.Http;
 
 namespace SELVALOR.Application.DataUpload.Pharma

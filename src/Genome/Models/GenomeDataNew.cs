@@ -3,7 +3,6 @@ using System.ComponentModel.DataAnnotations.Schema;
 using UMKBCoreAPI.Models;
 using UMKBCoreAPI.Models.Api.Requests.Shared;
 using UMKBCoreAPI.Models.DataBase;
-using UMKBCoreAPI.Models.RequestModels.Find;
 
 namespace SELVALOR.Application.DataUpload.Genome.Models;
 

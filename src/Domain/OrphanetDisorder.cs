@@ -1,0 +1,3 @@
+namespace SELVALOR.Domain.Entities.Genome.OrphanetDisorder;
+
+public class OrphanetDisorder;

@@ -82,7 +82,7 @@ namespace SELVALOR.Application.DataUpload.Pharma
                         Id = 6308,
                         Tables = [table]
                     },
-                  "http://203.0.113.10:30906");
+                  Environment.GetEnvironmentVariable("UMASP_URL") ?? "http://203.0.113.10:30906");
 
                 if (response.Results.Count > 0)
                 {
@@ -118,7 +118,7 @@ namespace SELVALOR.Application.DataUpload.Pharma
 
             using var httpClient = httpClientFactory.CreateClient();
 
-            httpClient.BaseAddress = new Uri("https://nsi.rosminzdrav.ru/api/");
+            httpClient.BaseAddress = new Uri(Environment.GetEnvironmentVariable("NSI_URL") ?? "https://nsi.rosminzdrav.ru/api/");
 
             var response = await httpClient.GetAsync($"versions?identifier={oid}&size=10000");
 

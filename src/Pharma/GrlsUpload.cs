@@ -8,7 +8,6 @@ using ErrorOr;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Logging;
 using UMAScriptParse.Models.Request;
-using UMAScriptParse.Models.Response.UMUFD;
 using SMCommonUtils.FileParsers.Table.Formats;
 using System.Text;
 using SELVALOR.Application.DataUpload.Pharma.Models.Nsi;
@@ -51,7 +50,7 @@ namespace SELVALOR.Application.DataUpload.Pharma
             }
             catch (Exception e)
             {
-                return Error.Failure("General.Failure", e.Message); ;
+                return Error.Failure("General.Failure", e.Message);
             }
             
             
@@ -62,7 +61,7 @@ namespace SELVALOR.Application.DataUpload.Pharma
             excelParser.SetColumns(0, 0, null);
             excelParser.RemoveRows(0, [0]);
             var splittedTables = Table.FromDataTableLimit(excelParser.TablePages[0].DataTable, 1000);
-            logger.LogInformation($"Начало получения данных из UMASP");
+            logger.LogInformation("Начало получения данных из UMASP");
 
             List<FieldsUMKB> fieldsUmkbDict = [];
             var response = new ResponseGetModelingFieldsTablesExtended();
@@ -86,7 +85,7 @@ namespace SELVALOR.Application.DataUpload.Pharma
 
                 if (response.Results.Count > 0)
                 {
-                    foreach (var fieldKvp in ((ResponseGetModelingFields)response.Results[0]).Fields)
+                    foreach (var fieldKvp in response.Results[0].Fields)
                     {
                         foreach (var fieldsList in fieldKvp.Value)
                             fieldsList.Confirmed = fieldKvp.Key.ToString();

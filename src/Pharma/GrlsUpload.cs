@@ -2,7 +2,6 @@ using UMAScriptParse.Methods;
 using UMAScriptParse.Models.Data.Table;
 using UMKBCoreAPI.Models.Api.Requests.Umkb;
 using UMKBCoreAPI.Models.Api.Requests.Shared;
-using UMUploadFormalizedData.Model.Models.Responses;
 using SELVALOR.Application.DataUpload.Utils;
 using ErrorOr;
 using Microsoft.Extensions.DependencyInjection;
@@ -63,18 +62,16 @@ namespace SELVALOR.Application.DataUpload.Pharma
             var splittedTables = Table.FromDataTableLimit(excelParser.TablePages[0].DataTable, 1000);
             logger.LogInformation("Начало получения данных из UMASP");
 
-            List<FieldsUMKB> fieldsUmkbDict = [];
-            var response = new ResponseGetModelingFieldsTablesExtended();
             int tableCounter = 0;
             foreach (var table in splittedTables)
             {
-                fieldsUmkbDict = [];
+                List<FieldsUMKB> fieldsUmkb = [];
 
                 tableCounter++;
 
                 logger.LogInformation($"Packet {tableCounter}/{splittedTables.Count}");
 
-                response = ServiceRequest.GetModelingFieldsTablesV2(
+                var response = ServiceRequest.GetModelingFieldsTablesV2(
                     new RequestParseTable
                     {
                         Permit = new Permit { key = "<permit-key>" },
@@ -87,11 +84,11 @@ namespace SELVALOR.Application.DataUpload.Pharma
                 {
                     foreach (var fieldKvp in response.Results[0].Fields)
                     {
-                        foreach (var fieldsList in fieldKvp.Value)
-                            fieldsList.Confirmed = fieldKvp.Key.ToString();
-                        fieldsUmkbDict.AddRange(fieldKvp.Value);
+                        foreach (var field in fieldKvp.Value)
+                            field.Confirmed = fieldKvp.Key.ToString();
+                        fieldsUmkb.AddRange(fieldKvp.Value);
                     }
-                    await analysisUtilities.SaveAnalysisData(fieldsUmkbDict, analysisId, 4090099, true,tableCounter == 1);
+                    await analysisUtilities.SaveAnalysisData(fieldsUmkb, analysisId, 4090099, true,tableCounter == 1);
 
                 }
             }

@@ -45,7 +45,7 @@ namespace SELVALOR.Application.DataUpload.Pharma
             var nsiFilePath = string.Empty;
             try
             {
-                nsiFilePath = await GetLastestESKLPFile();
+                nsiFilePath = await GetLatestESKLPFile();
             }
             catch (Exception e)
             {
@@ -97,7 +97,7 @@ namespace SELVALOR.Application.DataUpload.Pharma
             return true;
         }
 
-        private async Task<string> GetLastestESKLPFile()
+        private async Task<string> GetLatestESKLPFile()
         {
             using var scope = _scopeFactory.CreateScope(); //Создаем Scope для связи с сервисом
 
